@@ -1,0 +1,29 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+[System.Serializable]
+public class UI_Level_Buttons : MonoBehaviour
+{
+    public string LevelToLoad;
+    int isUnlocked;
+    public Texture UnlockedTexture;
+
+    void Update()
+    {
+
+    }
+
+    /// <summary>
+    /// The two menu scenes always load; any other level needs isUnlocked to be nonzero.
+    /// </summary>
+    void LoadLevel()
+    {
+        // A menu scene that is also unlocked calls LoadLevel twice.
+        if (LevelToLoad == "mainMenu02" || LevelToLoad == "LVL menu") Application.LoadLevel(LevelToLoad);
+        if (isUnlocked != 0) Application.LoadLevel(LevelToLoad);
+        
+       
+        else Debug.Log("cant be loaded");
+    }
+
+}
