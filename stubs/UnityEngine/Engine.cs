@@ -1,4 +1,5 @@
 // Stand-in for the Unity engine: the host's side of it, the scene, the frame loop and coroutines.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -37,7 +38,7 @@ namespace UnityEngine
 
 		public static void Run(float seconds)
 		{
-			for (float run = 0; run < seconds; run += Step) Frame();
+			for (int frames = (int)MathF.Round(seconds / Step); frames > 0; frames--) Frame();
 		}
 
 		public static void Frame()
