@@ -7,13 +7,14 @@ public class ScreenOriSL : MonoBehaviour
     
     void Start()
     {
+        Main();
     }
     void Update()
     {
     }
 
 	/// <summary>
-	/// Unity calls Main, not Start, when the object loads.
+	/// Start calls Main when the object loads; Unity itself never calls Main.
 	/// </summary>
 	void Main ()
 	{
