@@ -77,9 +77,7 @@ public class CameraMoveScript : MonoBehaviour {
 	public void TurnOffLeftSide ()
 	{
 		counter = 0;
-		// The loop stops at size minus one, so the last element is never toggled; a size of 0 or 1
-		// toggles nothing.
-		while (counter < (sizeOfLeftArray - 1))
+		while (counter < sizeOfLeftArray)
 		{
 			leftSideObjects[counter].active = false;
 			counter++;
@@ -88,7 +86,7 @@ public class CameraMoveScript : MonoBehaviour {
 	public void TurnOnLeftSide ()
 	{
 		counter = 0;
-		while (counter < (sizeOfLeftArray - 1))
+		while (counter < sizeOfLeftArray)
 		{
 			leftSideObjects[counter].active = true;
 			counter++;
@@ -97,7 +95,7 @@ public class CameraMoveScript : MonoBehaviour {
 	public void TurnOffRightSide ()
 	{
 		counter = 0;
-		while (counter < (sizeOfRightArray - 1))
+		while (counter < sizeOfRightArray)
 		{
 			rightSideObjects[counter].active = false;
 			counter++;
@@ -106,7 +104,7 @@ public class CameraMoveScript : MonoBehaviour {
 	public void TurnOnRightSide ()
 	{
 		counter = 0;
-		while (counter < (sizeOfRightArray - 1))
+		while (counter < sizeOfRightArray)
 		{
 			rightSideObjects[counter].active = true;
 			counter++;
