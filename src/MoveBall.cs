@@ -52,7 +52,7 @@ public class MoveBall : MonoBehaviour {
 			gameObject.GetComponent<Collider2D>().enabled = false;
 			yield return new WaitForSeconds(1.0f);
 			// The panel coroutine runs on this object, so Destroy ends it at its first yield;
-			// after a fifth death the gameStarted and BannerCounter saves are skipped.
+			// ShowDeathPanel has none, so it shows the panel and saves before Destroy.
 			StartCoroutine(ShowDeathPanel());
 			Destroy(gameObject);	
 		}
@@ -156,7 +156,6 @@ public class MoveBall : MonoBehaviour {
 			UI_Death_Panel.active = true;
 			ShowBanners.active = true;
 			BannerCounter = 0;
-			yield return new WaitForSeconds (2);
 		}
 		else
 		{
@@ -166,6 +165,7 @@ public class MoveBall : MonoBehaviour {
 		// Stops every gameplay script that polls gameStarted.
 		PlayerPrefs.SetInt("gameStarted", 0);
 		PlayerPrefs.SetInt("BannerCounter", BannerCounter);
+		yield break;
 	}
 	public void Main ()
 	{

@@ -67,6 +67,20 @@ public class LevelTests : Scene
 		Assert.True(ball == null);
 	}
 
+	[Theory]
+	[InlineData(4, true, 0), InlineData(1, false, 2)]
+	public void Every_fifth_death_shows_the_banners_and_resets_the_count(int saved, bool banners, int counted)
+	{
+		PlayerPrefs.SetInt("BannerCounter", saved);
+		MoveBall ball = TappedBall();
+		Hit(ball, Make<Collider2D>("Wall"));
+		Engine.Run(1.1f);
+		Assert.True(ball.UI_Death_Panel.active);
+		Assert.Equal(banners, ball.ShowBanners.active);
+		Assert.Equal(counted, PlayerPrefs.GetInt("BannerCounter"));
+		Assert.Equal(0, PlayerPrefs.GetInt("gameStarted"));
+	}
+
 	[Fact]
 	public void Ball_snaps_onto_a_stopper_and_goes_on_at_the_next_tap()
 	{
