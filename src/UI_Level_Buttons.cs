@@ -10,7 +10,8 @@ public class UI_Level_Buttons : MonoBehaviour
 
     void Update()
     {
-
+        isUnlocked = PlayerPrefs.GetInt(LevelToLoad);
+        if (isUnlocked != 0) GetComponent<Renderer>().material.mainTexture = UnlockedTexture;
     }
 
     /// <summary>

@@ -26,6 +26,32 @@ public class MenuTests : Scene
 		Assert.All(camera.leftSideObjects, page => Assert.True(page.active));
 	}
 
+	static UI_Level_Buttons LevelButton(string level)
+	{
+		UI_Level_Buttons button = Make<UI_Level_Buttons>();
+		button.gameObject.AddComponent<Renderer>().material = new Material();
+		button.UnlockedTexture = new Texture();
+		button.LevelToLoad = level;
+		return button;
+	}
+
+	[Fact]
+	public void Level_button_opens_and_shows_only_an_unlocked_level_but_menus_always_open()
+	{
+		PlayerPrefs.SetInt("Level4", 1);
+		UI_Level_Buttons unlocked = LevelButton("Level4"), locked = LevelButton("Level5"), menu = LevelButton("LVL menu");
+		Engine.Frame();
+		Assert.Same(unlocked.UnlockedTexture, unlocked.GetComponent<Renderer>().material.mainTexture);
+		Assert.Null(locked.GetComponent<Renderer>().material.mainTexture);
+		locked.gameObject.SendMessage("LoadLevel");
+		Assert.Null(Application.loadedLevelName);
+		Assert.Equal(1, Printed("log: cant be loaded"));
+		unlocked.gameObject.SendMessage("LoadLevel");
+		Assert.Equal("Level4", Application.loadedLevelName);
+		menu.gameObject.SendMessage("LoadLevel");
+		Assert.Equal("LVL menu", Application.loadedLevelName);
+	}
+
 	[Fact]
 	public void Screen_never_sleeps_and_keeps_to_landscape_once_started()
 	{

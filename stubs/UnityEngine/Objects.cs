@@ -151,7 +151,10 @@ namespace UnityEngine
 	public class Rigidbody2D : Component { }
 	public class ParticleSystem : Component { }
 	public class AudioClip : Object { }
-	public class Material : Object { }
+	public class Material : Object
+	{
+		public Texture mainTexture;
+	}
 	public class Texture : Object { }
 
 	// There is no speaker: each sound played is printed as a line.
