@@ -62,4 +62,105 @@ public class MenuTests : Scene
 		Assert.True(Screen.autorotateToLandscapeLeft && Screen.autorotateToLandscapeRight);
 		Assert.False(Screen.autorotateToPortrait || Screen.autorotateToPortraitUpsideDown);
 	}
+
+	[Fact]
+	public void Tutorial_steps_forward_on_each_next_and_hides_its_panel_at_the_end()
+	{
+		TutorialText text = Make<TutorialText>(name: "TutorialPanel");
+		text.showTutorial = true;
+		text.StepsAmount = 1;
+		text.TutorialPanel = text.gameObject;
+		text.TutorialObjects = new[] { new GameObject("Step0") { active = false }, new GameObject("Step1") { active = false } };
+		TutorialNextButton next = Make<TutorialNextButton>();
+		next.TutorialPanel = text.gameObject;
+		Engine.Frame();
+		Assert.True(text.TutorialObjects[0].active);
+		next.gameObject.SendMessage("NextTutorial");
+		Engine.Frame();
+		Assert.False(text.TutorialObjects[0].active);
+		Assert.True(text.TutorialObjects[1].active);
+		next.gameObject.SendMessage("NextTutorial");
+		Engine.Frame();
+		Assert.False(text.gameObject.active);
+	}
+
+	[Fact]
+	public void Menu_ball_loads_the_menu_once_its_soul_is_gone()
+	{
+		Menu_BallDeath watcher = Make<Menu_BallDeath>();
+		watcher.Soul = new GameObject("Soul");
+		Engine.Frame();
+		Assert.Null(Application.loadedLevelName);
+		Object.Destroy(watcher.Soul);
+		Engine.Frame();
+		Assert.Equal("mainMenu02", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void Menu_smash_sounds_for_moving_obstacles_five_times_at_most()
+	{
+		MenuFallingScript falling = Make<MenuFallingScript>();
+		falling.Smash = Clip("Smash");
+		Hit(falling, Make<Collider2D>("Wall"));
+		for (int hit = 0; hit < 6; hit++) Hit(falling, Make<Collider2D>("MovingObstacles"));
+		Assert.Equal(5, Printed("sound: Smash"));
+	}
+
+	[Fact]
+	public void Menu_item_and_link_answer_a_tap()
+	{
+		MenuTapToLoadLevel item = Make<MenuTapToLoadLevel>();
+		item.levelToLoad = "LVL menu";
+		Links link = Make<Links>();
+		link.AdressUrl = "https://example.org/game";
+		Tap(item);
+		Tap(link);
+		Assert.Equal("LVL menu", Application.loadedLevelName);
+		Assert.Equal(1, Printed("open url: https://example.org/game"));
+	}
+
+	[Fact]
+	public void Skip_saves_the_time_unlocks_and_loads_its_level()
+	{
+		Skip_button skip = Make<Skip_button>();
+		skip.levelToLoad = "Level7";
+		Tap(skip);
+		Assert.True(PlayerPrefs.HasKey("Day") && PlayerPrefs.HasKey("Hour"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Level7"));
+		Assert.Equal("Level7", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void Save_cleaner_locks_levels_43_and_40_on_start()
+	{
+		PlayerPrefs.SetInt("43", 1);
+		PlayerPrefs.SetInt("40", 1);
+		Make<SaveCleaner>();
+		Engine.Frame();
+		Assert.Equal(0, PlayerPrefs.GetInt("43") + PlayerPrefs.GetInt("40"));
+	}
+
+	[Fact]
+	public void Back_key_loads_its_level_on_android_only()
+	{
+		BackBTNScript back = Make<BackBTNScript>();
+		back.levelToLoad = "mainMenu02";
+		Input.heldKeys.Add(KeyCode.Escape);
+		Engine.Frame();
+		Assert.Null(Application.loadedLevelName);
+		Application.platform = RuntimePlatform.Android;
+		Engine.Frame();
+		Assert.Equal("mainMenu02", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void Delayed_load_waits_a_second()
+	{
+		TimeLoadLevel loader = Make<TimeLoadLevel>();
+		loader.gameObject.SendMessage("loadLevel", "x");
+		Engine.Run(0.9f);
+		Assert.Null(Application.loadedLevelName);
+		Engine.Run(0.2f);
+		Assert.Equal("x", Application.loadedLevelName);
+	}
 }

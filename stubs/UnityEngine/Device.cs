@@ -15,9 +15,8 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		internal static readonly Dictionary<string, object> values = new Dictionary<string, object>();
-		static T Get<T>(string key) => values.TryGetValue(key, out object value) && value is T found ? found : default;
-		public static int GetInt(string key) => Get<int>(key);
-		public static float GetFloat(string key) => Get<float>(key);
+		public static bool HasKey(string key) => values.ContainsKey(key);
+		public static int GetInt(string key) => values.TryGetValue(key, out object value) && value is int found ? found : 0;
 		public static void SetInt(string key, int value) => values[key] = value;
 		public static void SetFloat(string key, float value) => values[key] = value;
 	}
