@@ -107,15 +107,20 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
-	public void Menu_item_and_link_answer_a_tap()
+	public void Menu_item_loads_its_level_on_a_tap()
 	{
 		MenuTapToLoadLevel item = Make<MenuTapToLoadLevel>();
 		item.levelToLoad = "LVL menu";
+		Tap(item);
+		Assert.Equal("LVL menu", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void Link_opens_its_address_on_a_tap()
+	{
 		Links link = Make<Links>();
 		link.AdressUrl = "https://example.org/game";
-		Tap(item);
 		Tap(link);
-		Assert.Equal("LVL menu", Application.loadedLevelName);
 		Assert.Equal(1, Printed("open url: https://example.org/game"));
 	}
 
