@@ -51,9 +51,9 @@ public class MoveBall : MonoBehaviour {
 			gameObject.GetComponent<Renderer>().enabled = false;
 			gameObject.GetComponent<Collider2D>().enabled = false;
 			yield return new WaitForSeconds(1.0f);
-			// The panel coroutine runs on this object, so Destroy ends it at its first yield;
-			// ShowDeathPanel has none, so it shows the panel and saves before Destroy.
-			StartCoroutine(ShowDeathPanel());
+			// The panel coroutine runs on this object, so the ball waits for it to end before
+			// Destroy, which would end it.
+			yield return StartCoroutine(ShowDeathPanel());
 			Destroy(gameObject);	
 		}
 		if (col.gameObject.tag == "MovingObstacles") 
@@ -63,7 +63,7 @@ public class MoveBall : MonoBehaviour {
 			gameObject.GetComponent<Renderer>().enabled = false;
 			gameObject.GetComponent<Collider2D>().enabled = false;
 			yield return new WaitForSeconds(1.0f);
-			StartCoroutine(ShowDeathPanel());
+			yield return StartCoroutine(ShowDeathPanel());
 			Destroy(gameObject);
 		}
 		if (col.gameObject.tag == "Wall") 
@@ -73,7 +73,7 @@ public class MoveBall : MonoBehaviour {
 			gameObject.GetComponent<Renderer>().enabled = false;
 			gameObject.GetComponent<Collider2D>().enabled = false;
 			yield return new WaitForSeconds(1.0f);
-			StartCoroutine(ShowDeathPanel());
+			yield return StartCoroutine(ShowDeathPanel());
 			Destroy(gameObject);
 		}
 		if (col.gameObject.tag == "Bullets") 
@@ -83,7 +83,7 @@ public class MoveBall : MonoBehaviour {
 			gameObject.GetComponent<Renderer>().enabled = false;
 			gameObject.GetComponent<Collider2D>().enabled = false;
 			yield return new WaitForSeconds(1.0f);
-			StartCoroutine(ShowDeathPanel());
+			yield return StartCoroutine(ShowDeathPanel());
 			Destroy(gameObject);
 		}
 		if (col.gameObject.tag == "StopTheBall") 
@@ -156,6 +156,7 @@ public class MoveBall : MonoBehaviour {
 			UI_Death_Panel.active = true;
 			ShowBanners.active = true;
 			BannerCounter = 0;
+			yield return new WaitForSeconds (2);
 		}
 		else
 		{
@@ -165,7 +166,6 @@ public class MoveBall : MonoBehaviour {
 		// Stops every gameplay script that polls gameStarted.
 		PlayerPrefs.SetInt("gameStarted", 0);
 		PlayerPrefs.SetInt("BannerCounter", BannerCounter);
-		yield break;
 	}
 	public void Main ()
 	{

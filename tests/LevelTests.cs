@@ -77,8 +77,11 @@ public class LevelTests : Scene
 		Engine.Run(1.1f);
 		Assert.True(ball.UI_Death_Panel.active);
 		Assert.Equal(banners, ball.ShowBanners.active);
+		// The fifth death's panel waits two seconds more before it saves and the ball goes.
+		Engine.Run(2);
 		Assert.Equal(counted, PlayerPrefs.GetInt("BannerCounter"));
 		Assert.Equal(0, PlayerPrefs.GetInt("gameStarted"));
+		Assert.True(ball == null);
 	}
 
 	[Fact]

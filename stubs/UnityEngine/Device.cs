@@ -81,6 +81,12 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) => this.seconds = seconds;
 	}
 
+	// What StartCoroutine hands back; a routine that yields it resumes once it has ended.
+	public class Coroutine
+	{
+		internal bool done;
+	}
+
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public class RequireComponentAttribute : Attribute
 	{

@@ -20,6 +20,7 @@ namespace UnityEngine
 			public IEnumerator body;
 			public int frame;
 			public float wakeAt;
+			public Coroutine handle = new Coroutine();
 		}
 
 		// A new, empty scene on a fresh device.
@@ -50,7 +51,7 @@ namespace UnityEngine
 			Send("Update");
 			foreach (Routine routine in routines.ToList())
 				if (routine.owner == null) routines.Remove(routine);
-				else if (routine.frame < frame && Time.time >= routine.wakeAt) Advance(routine);
+				else if (routine.frame < frame && Time.time >= routine.wakeAt && !(routine.body.Current is Coroutine inner && !inner.done)) Advance(routine);
 		}
 
 		// Start goes once to each behaviour, before its first Update; inactive objects and disabled
@@ -67,14 +68,25 @@ namespace UnityEngine
 		}
 
 		// Runs to the first yield at once; a WaitForSeconds resumes once its time has passed, any other
-		// yield on the next frame.
-		internal static void StartRoutine(MonoBehaviour owner, IEnumerator body) => Advance(new Routine { owner = owner, body = body });
+		// yield on the next frame, a yielded Coroutine once it has ended (at once if it already has).
+		internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator body)
+		{
+			var routine = new Routine { owner = owner, body = body };
+			Advance(routine);
+			return routine.handle;
+		}
 
 		static void Advance(Routine routine)
 		{
 			if (!routine.body.MoveNext())
 			{
 				routines.Remove(routine);
+				routine.handle.done = true;
+				return;
+			}
+			if (routine.body.Current is Coroutine { done: true })
+			{
+				Advance(routine);
 				return;
 			}
 			routine.frame = frame;

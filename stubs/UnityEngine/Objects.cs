@@ -104,7 +104,7 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public void StartCoroutine(IEnumerator routine) => Engine.StartRoutine(this, routine);
+		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartRoutine(this, routine);
 
 		// Messages reach public and private methods alike; one that returns IEnumerator runs as a coroutine.
 		internal void Call(string message, object value)
