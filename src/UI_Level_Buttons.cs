@@ -19,9 +19,8 @@ public class UI_Level_Buttons : MonoBehaviour
     /// </summary>
     void LoadLevel()
     {
-        // A menu scene that is also unlocked calls LoadLevel twice.
         if (LevelToLoad == "mainMenu02" || LevelToLoad == "LVL menu") Application.LoadLevel(LevelToLoad);
-        if (isUnlocked != 0) Application.LoadLevel(LevelToLoad);
+        else if (isUnlocked != 0) Application.LoadLevel(LevelToLoad);
         
        
         else Debug.Log("cant be loaded");
