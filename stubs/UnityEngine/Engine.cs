@@ -51,7 +51,7 @@ namespace UnityEngine
 			Send("Update");
 			foreach (Routine routine in routines.ToList())
 				if (routine.owner == null) routines.Remove(routine);
-				else if (routine.frame < frame && Time.time >= routine.wakeAt && !(routine.body.Current is Coroutine inner && !inner.done)) Advance(routine);
+				else if (routine.frame < frame && Time.time >= routine.wakeAt && routine.body.Current is not Coroutine { done: false }) Advance(routine);
 		}
 
 		// Start goes once to each behaviour, before its first Update; inactive objects and disabled
