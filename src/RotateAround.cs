@@ -32,12 +32,11 @@ public class RotateAround : MonoBehaviour
     /// </summary>
     void OnTriggerEnter2D(Collider2D col)
     {
-        bool Isx = true;
         if (gameObject.tag == "MovingObstacles")
         {
             if (col.gameObject.tag == "MovingObstacles")
             {
-                if (particleOn == Isx)
+                if (particleOn)
                 {
                     // isRotateOff chooses the particle pair: true spawns 01 and 02, false spawns
                     // 03 and 04.
