@@ -92,9 +92,8 @@ public class MoveBall : MonoBehaviour {
 			isMoving = false;
 			// Snaps to the stopper and moves one unit lower in z.
 			transform.position = col.transform.position;
-			float stopTheBall = gameObject.transform.position.z - 1;
 			Vector3 currentPos = transform.position;
-			currentPos.z = stopTheBall;                       
+			currentPos.z = currentPos.z - 1;                       
 			transform.position = currentPos;
 		}
 		if (col.gameObject.tag == "Decrease" && SoulDecreased == false)
